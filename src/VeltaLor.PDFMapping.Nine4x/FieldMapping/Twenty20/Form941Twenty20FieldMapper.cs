@@ -63,7 +63,7 @@ namespace VeltaLor.PDFMapping.Nine4x.FieldMapping
 			fieldMapping.Add("Box13g",
 				Calculator.TotalDepositsDeferralsRefundableCreditsLessAdvances.ToString("F2"));
 
-			fieldMapping.AddRange((GetLine1415AndOverpaymentIndicator()));
+			fieldMapping.AddRange(GetLine1415AndOverpaymentIndicator());
 
 			// Line 16
 			fieldMapping.Add("Box16-1", FormData.Data941.MinimusExceptionIndicator ? "1" : "0");
